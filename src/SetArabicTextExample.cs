@@ -1,0 +1,16 @@
+using UnityEngine;
+
+using ArabicSupport;
+public class SetArabicTextExample : MonoBehaviour {
+
+    public string text;
+    // Use this for initialization
+    void Start () {
+        // Shows the raw string above the fixed one, fixed without tashkeel or Hindu digits.
+        this.gameObject.GetComponent<GUIText>().text = "This sentence (wrong display):\n"+ text+"\n\nWill appear correctly as:\n"+ArabicFixer.Fix(text, false,false);
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
