@@ -108,6 +108,10 @@ static class Scena3 {
 			Alati.Dodaj<SetRenderQueue>(celjusti);
 		}
 
+		// The equation panel's object comes before the screens, so it takes the frame's Escape before the
+		// pause screen does and does not pause again at once
+		GameObject gen = Alati.Objekat("GeneratorJednacine");
+
 		// Screens, inactive until a script opens them
 		GameObject pauza = Alati.Objekat("PauzaEkran");
 		GameObject mojDialog = Alati.Objekat("MojDialog", pauza);
@@ -178,8 +182,9 @@ static class Scena3 {
 		Alati.Dodaj<LevelFailed>(failed).Oblaci = oblaci;
 		failed.SetActive(false);
 
-		// The way back after losing: continue, then the internet check, which opens the watch screen
-		// or the no-offers screen; a full video leads to the after-video screen
+		// The way back after losing: continue opens the watch screen, a full video the after-video screen;
+		// the no-internet screen (the enemies' PredReklameEkran) asks the host, then opens the watch screen
+		// or the no-offers screen
 		GameObject cont = Alati.Objekat("ContinueEkran");
 		GameObject dugmeContinue = Alati.Dugme("ContinueDugme", cont, 0, -0.5f);
 		Alati.Dugme("RestartDugme", cont, 1.5f, -0.5f);
@@ -197,7 +202,7 @@ static class Scena3 {
 		Alati.Dugme("OkOffersDugme", noOffers, -3, -2);
 		Alati.Dodaj<NoOffersEkran>(noOffers).Oblaci = oblaci;
 		ContinueEkran ce = Alati.Dodaj<ContinueEkran>(cont);
-		ce.WatchEkran = noNet;
+		ce.WatchEkran = watch;
 		ce.Oblaci = oblaci;
 		ce.DugmeContinue = dugmeContinue;
 		WatchEkran we = Alati.Dodaj<WatchEkran>(watch);
@@ -226,7 +231,8 @@ static class Scena3 {
 		xc.ObicanMat = obicanMat;
 		xc.ThaiFont = thaiFont;
 		xc.ThaiMat = thaiMat;
-		xc.Tekstovi = xc.Tekstovi2 = new TextMesh[] { pitanje };
+		xc.Tekstovi = new TextMesh[] { pitanje };
+		xc.Tekstovi2 = new TextMesh[] { Alati.Tekst("Pitanjeiza", cont, 0, 2, "Do you want to continue?") };
 		xc.EngleskiTekstovi = xc.EngleskiTekstovi2 = new GameObject[] { pitanjeEng.gameObject };
 
 		// Boss description: the boss's picture, name and text
@@ -239,13 +245,15 @@ static class Scena3 {
 			oe.Dinos[i] = Alati.Objekat("Slika" + (i + 1), opis, 4, 2.5f);
 			oe.Dinos[i].SetActive(false);
 		}
-		// The shadow meshes ("iza") and the second copy are the same meshes: the start draws no shadows
-		oe.OpisLikaTekst = oe.OpisLikaTekstiza = oe.OpisLikaTekst2 = oe.OpisLikaTekst2iza = Alati.Tekst("OpisLika", opis, 0, 1);
-		oe.Ime1 = oe.Ime1iza = oe.Ime2 = oe.Ime2iza = Alati.Tekst("Ime", opis, 0, 2);
+		// The second copy is the same mesh; the first shadows ("iza") are their own, as Arabic is reshaped
+		// into each of them
+		oe.OpisLikaTekst = oe.OpisLikaTekst2 = oe.OpisLikaTekst2iza = Alati.Tekst("OpisLika", opis, 0, 1);
+		oe.OpisLikaTekstiza = Alati.Tekst("OpisLikaiza", opis, 0, 1);
+		oe.Ime1 = oe.Ime2 = oe.Ime2iza = Alati.Tekst("Ime", opis, 0, 2);
+		oe.Ime1iza = Alati.Tekst("Imeiza", opis, 0, 2);
 		opis.SetActive(false);
 
 		// The equation panel: the sixteen kinds of problem, the equation and three answer buttons
-		GameObject gen = Alati.Objekat("GeneratorJednacine");
 		GeneratorJednacine gj = Alati.Dodaj<GeneratorJednacine>(gen);
 		gj.MatAnimator = Alati.Dodaj<Animator>(gen);
 		gj.ObSabiranje = Alati.Dodaj<ObicnoSabiranje>(gen);
@@ -306,7 +314,7 @@ static class Scena3 {
 		es.HolderEnemies2 = holder2.transform;
 		es.HolderEnemies3 = holder3.transform;
 		es.Progress = progres;
-		es.PredReklameEkran = watch;
+		es.PredReklameEkran = noNet;
 		es.Counter = brojac;
 		es.CounterText = brojacTekst;
 		es.Bar = bar;
@@ -325,7 +333,8 @@ static class Scena3 {
 		gk.ContinueEkran = cont;
 
 		// The screens' forty texts and the level label, localized by XMLDrugaScena; the English
-		// ones are separate meshes of the same name, and the shadow copies are the same meshes
+		// ones are separate meshes of the same name, and the shadow copies ("iza") have their own meshes, as
+		// Arabic is reshaped into each; the English shadows are the English meshes
 		XMLDrugaScena xd = Alati.Dodaj<XMLDrugaScena>(Alati.Objekat("XMLDrugaScena"));
 		xd.NivoBroj = nivo;
 		xd.ObicanFont = obicanFont;
@@ -333,6 +342,7 @@ static class Scena3 {
 		xd.ThaiFont = thaiFont;
 		xd.ThaiMat = thaiMat;
 		xd.Tekstovi = new TextMesh[40];
+		xd.Tekstovi2 = new TextMesh[40];
 		xd.EngleskiTekstovi = new GameObject[40];
 		xd.OstaliTekstovi = new GameObject[0];
 		Dictionary<string, GameObject> ekrani = new Dictionary<string, GameObject> {
@@ -345,10 +355,10 @@ static class Scena3 {
 			string[] delovi = Natpisi[i].Split('|');
 			GameObject ekran = ekrani[delovi[0]];
 			xd.Tekstovi[i] = Alati.Tekst(delovi[1], ekran, 0, 3.5f, delovi[2]);
+			xd.Tekstovi2[i] = Alati.Tekst(delovi[1] + "iza", ekran, 0, 3.5f, delovi[2]);
 			xd.EngleskiTekstovi[i] = Alati.Tekst(delovi[1], ekran, 0, 3.5f, delovi[2]).gameObject;
 			xd.EngleskiTekstovi[i].SetActive(false);
 		}
-		xd.Tekstovi2 = xd.Tekstovi;
 		xd.EngleskiTekstovi2 = xd.EngleskiTekstovi;
 
 		pauza.SetActive(false);

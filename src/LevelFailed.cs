@@ -47,7 +47,7 @@ public class LevelFailed : MonoBehaviour {
 												Oblaci.SetActive(true);
 						} else
 						if (curRes == "TryMoreDugme")
-						{		GameObject.Find("Komunikacija").SendMessage("PedesetiPredjen");
+						{		GameObject.Find("VideoReklame").SendMessage("PedesetiPredjen");
 						}
 				}
 		}

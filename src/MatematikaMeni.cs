@@ -295,7 +295,7 @@ public class MatematikaMeni : MonoBehaviour {
 						// The in-app screen later returns to screen 4 through pomStanje.
 						iOSMeni.OdakleInApp = "InAppOperacije";
 						KontrolaSve.pomStanje = 4;
-						KontrolaMenijaGame.SendMessage("PromeniStanje","6");
+						KontrolaMenijaGame.SendMessage("PromeniStanje","7");
 					}
 				}
 			}

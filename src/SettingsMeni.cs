@@ -273,8 +273,7 @@ public class SettingsMeni : MonoBehaviour
         XMLParser.jezik = ImenaLok[BrojJezik];
         PlayerPrefs.SetString("jezik", ImenaLok[BrojJezik]);
 
-        // Maps the language index to a voice-over id; languages not listed use id 0. The second
-        // test for 15 is never reached because the earlier one matches first.
+        // Maps the language index to a voice-over id; languages not listed use id 0.
         if (BrojJezik == 1)
         {
             SkriptaZvuci1.JezikID = 3;
@@ -324,7 +323,7 @@ public class SettingsMeni : MonoBehaviour
         {
             SkriptaZvuci1.JezikID = 12;
         }
-        else if (BrojJezik == 15)
+        else if (BrojJezik == 25)
         {
             SkriptaZvuci1.JezikID = 13;
         }

@@ -180,6 +180,10 @@ public class UporedjivanjeDeljenje : MonoBehaviour {
 	
 	public void  PosaljiRezultat(){
 		
+		// A shifted divisor can give the distractor the same quotient (e.g. 30 ÷ 6 for 25 ÷ 5);
+		// it then keeps the true divisor, so its quotient is one off.
+		if(fake3==Rezultat*fake4)
+			fake4=Delilac;
 		string s1=Deljenik+" ÷ "+Delilac;
 		string s2=fake1+" ÷ "+fake2;
 		string s3=fake3+" ÷ "+fake4;

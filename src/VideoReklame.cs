@@ -218,6 +218,18 @@ public class VideoReklame : MonoBehaviour {
 		Debug.Log ("zovem more");
 	}
 
+	public void PedesetiPredjen()
+	{
+		
+		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{				
+				jo.Call("PedesetiPredjen","blaaa");
+			}
+		}
+	}
+
 	public void OtvoriZevsa()
 	{
 		

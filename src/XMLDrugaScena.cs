@@ -160,7 +160,7 @@ public class XMLDrugaScena : MonoBehaviour {
 			}
 			// One scale is chosen per language: Vietnamese and Greek 0.75, Russian 0.85, others
 			// restored to 1.
-			if(XMLParser.jezik=="Vietnamski")
+			if(XMLParser.jezik=="Vijetnamski")
 			{
 				SrediVietnamski();		
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,16 +15,26 @@ using Xunit;
 /// </summary>
 static class Pomoc {
 
+	// A type initializer runs once per process: the statics as first loaded, put back at each launch.
+	static Dictionary<FieldInfo, object> pocetne;
+
+	static object Kopija(object v)
+	{
+		return v is Array a ? a.Clone() : v;
+	}
+
 	public static void NovaIgra(int seme = 1)
 	{
 		Motor.Resetuj();
-		foreach(Type t in typeof(KontrolaSve).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+		if(pocetne == null)
 		{
-			foreach(FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-			{
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			}
-			t.TypeInitializer?.Invoke(null, null);
+			pocetne = typeof(KontrolaSve).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+				.ToDictionary(f => f, f => Kopija(f.GetValue(null)));
+		}
+		foreach(var p in pocetne)
+		{
+			p.Key.SetValue(null, Kopija(p.Value));
 		}
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "IgraTestovi");
 		PlayerPrefs.DeleteAll();
@@ -47,6 +58,17 @@ static class Pomoc {
 	{
 		NovaIgra();
 		return Izvrsi("wait 6", "tap ContinueDugme");
+	}
+
+	/// <summary>
+	/// From a fresh launch with the levels open on the default difficulty, through the map and
+	/// the clouds into that level.
+	/// </summary>
+	public static string DoNivoa(int nivo)
+	{
+		DoMenija();
+		PlayerPrefs.SetInt("OtkljucanoDo2", 60);
+		return Izvrsi("tap PlayDugme", "tap MatNextDugme", "tap Level" + nivo, "wait 3");
 	}
 
 	public static GameObject Nadji(string ime)
