@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -46,10 +45,10 @@ public class GeneratoriTestovi {
 		{
 			string[] ekran = Ekran(g);
 			Assert.Contains("GeneratorJednacine/Jednacina: " + ekran[0], ispis);
-			Assert.Contains("log: pozicija je " + Tacan(g), ispis);
+			Assert.Contains("log: pozicija je " + Pomoc.TacanPozicija(), ispis);
 			Assert.Equal("", Provera(g));
 			znaci.UnionWith(Znaci(ekran));
-			ispis = Pomoc.Izvrsi("tap " + new[] { "DugmeLevo", "DugmeSredina", "DugmeDesno" }[Tacan(g)], "wait 1.5");
+			ispis = Pomoc.Izvrsi("tap " + Pomoc.Dugmad[Pomoc.TacanPozicija()], "wait 1.5");
 		}
 		Assert.Equal(new[] { "+", "-", "x" }, znaci.OrderBy(z => z, StringComparer.Ordinal));
 		Assert.Equal(0, Motor.BrojGresaka);
@@ -116,7 +115,7 @@ public class GeneratoriTestovi {
 		{
 			GameObject.Find("GeneratorJednacine").SendMessage("PrimiRezultat", new[] { "T", "A", "B", "Z" });
 			Assert.Equal("Z", g.Jednacina.text);
-			Assert.Equal("T", new[] { g.Rez1, g.Rez2, g.Rez3 }[Tacan(g)].text);
+			Assert.Equal("T", new[] { g.Rez1, g.Rez2, g.Rez3 }[Pomoc.TacanPozicija()].text);
 			Assert.Equal(g.Rez1.text + g.Rez2.text + g.Rez3.text, g.rez11.text + g.rez22.text + g.rez33.text);
 			rasporedi.Add(g.Rez1.text + g.Rez2.text + g.Rez3.text);
 		}
@@ -149,16 +148,11 @@ public class GeneratoriTestovi {
 		return new[] { g.Jednacina.text, g.Rez1.text, g.Rez2.text, g.Rez3.text };
 	}
 
-	static int Tacan(GeneratorJednacine g)
-	{
-		return (int)typeof(GeneratorJednacine).GetField("TacanPozicija", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
-	}
-
 	// Empty when the button the generator names solves the shown problem and the other two do not.
 	static string Provera(GeneratorJednacine g)
 	{
 		string[] ekran = Ekran(g);
-		int tacan = Tacan(g);
+		int tacan = Pomoc.TacanPozicija();
 		for(int i = 1; i < 4; i++)
 		{
 			if(Resava(ekran[0], ekran[i]) != (i - 1 == tacan))

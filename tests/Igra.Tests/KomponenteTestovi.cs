@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using ArabicSupport;
 using UnityEngine;
 using Xunit;
@@ -31,7 +30,7 @@ public class KomponenteTestovi {
 		jednacina.brojka = 12;
 		jednacina.SendMessage("RefreshText");
 		Assert.Equal(12, Rend("Jednacina").sortingOrder);
-		Pomoc.Izvrsi("tap " + TacnoDugme());
+		Pomoc.Izvrsi("tap " + Pomoc.Dugmad[Pomoc.TacanPozicija()]);
 		ProveriSloj("Metak", "Dino", 3);
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
@@ -41,8 +40,8 @@ public class KomponenteTestovi {
 	{
 		Pomoc.DoMenija();
 		const string tekst = "عَرَبِيّ 12";
-		Objekat("ArapskiNatpis").GetComponent<Fix3dTextCS>().text = tekst;
-		FixGUITextCS gui = Objekat("ArapskiGUINatpis").GetComponent<FixGUITextCS>();
+		Pomoc.Objekat("ArapskiNatpis").GetComponent<Fix3dTextCS>().text = tekst;
+		FixGUITextCS gui = Pomoc.Objekat("ArapskiGUINatpis").GetComponent<FixGUITextCS>();
 		gui.text = tekst;
 		gui.tashkeel = gui.hinduNumbers = false;
 		Pomoc.Izvrsi("tap SettingsDugme", "tap LanguageDugme", "tap LanguageDugme", "tap LanguageDugme", "tap LanguageDugme", "tap LanguageDugme", "tap LanguageDugme");
@@ -153,14 +152,9 @@ public class KomponenteTestovi {
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 
-	static GameObject Objekat(string ime)
-	{
-		return Motor.Objekti.First(o => o.name == ime);
-	}
-
 	static Renderer Rend(string ime)
 	{
-		return Objekat(ime).GetComponent<Renderer>();
+		return Pomoc.Objekat(ime).GetComponent<Renderer>();
 	}
 
 	static void ProveriSloj(string ime, string sloj, int redosled)
@@ -168,13 +162,6 @@ public class KomponenteTestovi {
 		Renderer r = Rend(ime);
 		Assert.Equal(sloj, r.sortingLayerName);
 		Assert.Equal(redosled, r.sortingOrder);
-	}
-
-	static string TacnoDugme()
-	{
-		GeneratorJednacine gj = Pomoc.Nadji("GeneratorJednacine").GetComponent<GeneratorJednacine>();
-		int tacan = (int)typeof(GeneratorJednacine).GetField("TacanPozicija", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gj);
-		return new[] { "DugmeLevo", "DugmeSredina", "DugmeDesno" }[tacan];
 	}
 
 	static string Slika(string ispis)

@@ -8,19 +8,14 @@ using Xunit;
 
 public class MeniTestovi {
 
-	static GameObject Objekat(string ime)
-	{
-		return Motor.Objekti.First(go => go.name == ime);
-	}
-
 	static GameObject Dete(string roditelj, string ime)
 	{
-		return Objekat(roditelj).transform.Cast<Transform>().First(t => t.name == ime).gameObject;
+		return Pomoc.Objekat(roditelj).transform.Cast<Transform>().First(t => t.name == ime).gameObject;
 	}
 
 	static T Skripta<T>(string ime) where T : Component
 	{
-		return Objekat(ime).GetComponent<T>();
+		return Pomoc.Objekat(ime).GetComponent<T>();
 	}
 
 	static int Ekran()
@@ -52,7 +47,7 @@ public class MeniTestovi {
 		Pomoc.NovaIgra();
 		Assert.DoesNotContain("ContinueDugme", Pomoc.Izvrsi("wait 5"));
 		Assert.Contains("buttons: ContinueDugme", Pomoc.Izvrsi("wait 1"));
-		Assert.Equal(4.69f, Objekat("Helikopter").transform.localPosition.x, 3);
+		Assert.Equal(4.69f, Pomoc.Objekat("Helikopter").transform.localPosition.x, 3);
 		string ispis = Pomoc.Izvrsi("tap ContinueDugme");
 		Assert.Contains("host: Reklame(blaaa)", ispis);
 		Assert.Equal(1, Application.loadedLevel);
@@ -117,7 +112,7 @@ public class MeniTestovi {
 			Assert.True(PlayerPrefs.HasKey("Igrica" + prikazana));
 			otvorene.Add(prikazana);
 		}
-		Assert.False(Objekat("SveIkonice").activeSelf);
+		Assert.False(Pomoc.Objekat("SveIkonice").activeSelf);
 		Pomoc.Izvrsi("key Escape");
 		Assert.Equal(6, Ekran());
 		Assert.Equal(0, Motor.BrojGresaka);
@@ -235,13 +230,13 @@ public class MeniTestovi {
 		Assert.Contains("EducatorsEkran/Tacni3: 7\nEducatorsEkran/Netacni3: 0", Pomoc.Izvrsi("tap EducatorsDugme"));
 		Assert.Contains("EducatorsEkran/Netacni15: 4", Pomoc.Izvrsi("tap ResetDugme", "tap NoResetDugme"));
 		Pomoc.Izvrsi("tap ResetDugme", "key Escape");
-		Assert.False(Objekat("Dialog").activeSelf);
+		Assert.False(Pomoc.Objekat("Dialog").activeSelf);
 		Assert.Equal(2, Ekran());
 		Assert.Equal(7, PlayerPrefs.GetInt("Tacni3"));
 		string ispis = Pomoc.Izvrsi("tap ResetDugme", "tap YesResetDugme");
 		Assert.Contains("EducatorsEkran/Tacni3: 0", ispis);
 		Assert.Contains("EducatorsEkran/Netacni15: 0", ispis);
-		Assert.False(Objekat("Dialog").activeSelf);
+		Assert.False(Pomoc.Objekat("Dialog").activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("Netacni15"));
 		Pomoc.Izvrsi("key Escape");
 		Assert.Equal(0, Ekran());
@@ -259,17 +254,17 @@ public class MeniTestovi {
 		Assert.Equal(Cvor("OpisLikova/FrancuskiInfo", 1), Skripta<TextMesh>("OpisLikaTekst").text);
 		Pomoc.Izvrsi("tap ChooseDugme");
 		Assert.Equal(2, PlayerPrefs.GetInt("Igrac"));
-		Assert.True(Objekat("OkvirDevojka").activeSelf);
-		Assert.False(Objekat("OkvirDecko").activeSelf);
-		Assert.False(Objekat("Ostalo").activeSelf);
+		Assert.True(Pomoc.Objekat("OkvirDevojka").activeSelf);
+		Assert.False(Pomoc.Objekat("OkvirDecko").activeSelf);
+		Assert.False(Pomoc.Objekat("Ostalo").activeSelf);
 		Assert.Contains("OpisPanel/Ime1: " + Cvor("OpisLikova/FrancuskiInfo", 14), Pomoc.Izvrsi("tap Decko"));
 		Pomoc.Izvrsi("tap BackDialogDugme");
-		Assert.False(Objekat("Ostalo").activeSelf);
+		Assert.False(Pomoc.Objekat("Ostalo").activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("Igrac"));
 		Pomoc.Izvrsi("tap Decko", "tap Ostalo");
-		Assert.False(Objekat("Ostalo").activeSelf);
+		Assert.False(Pomoc.Objekat("Ostalo").activeSelf);
 		Pomoc.Izvrsi("tap Decko", "key Escape");
-		Assert.False(Objekat("Ostalo").activeSelf);
+		Assert.False(Pomoc.Objekat("Ostalo").activeSelf);
 		Assert.Equal(3, Ekran());
 		Pomoc.Izvrsi("tap BackDugme");
 		Assert.Equal(0, Ekran());
@@ -281,12 +276,12 @@ public class MeniTestovi {
 	{
 		Pomoc.DoMenija();
 		Pomoc.Izvrsi("tap PlayDugme", "tap HolderSliderOdu", "tap HolderSliderSab");
-		Assert.Equal(-0.65f, Objekat("SliderSabiranje").transform.localPosition.x);
-		Assert.True(Objekat("ZatamniSabiranje").activeSelf);
-		Assert.Equal(0.65f, Objekat("SliderOduzimanje").transform.localPosition.x);
+		Assert.Equal(-0.65f, Pomoc.Objekat("SliderSabiranje").transform.localPosition.x);
+		Assert.True(Pomoc.Objekat("ZatamniSabiranje").activeSelf);
+		Assert.Equal(0.65f, Pomoc.Objekat("SliderOduzimanje").transform.localPosition.x);
 		Pomoc.Izvrsi("drag HolderSliderDelj 1.5", "drag HolderSliderOdu -1.5");
-		Assert.Equal(-0.65f, Objekat("SliderOduzimanje").transform.localPosition.x);
-		Assert.Equal(0.65f, Objekat("SliderDeljenje").transform.localPosition.x);
+		Assert.Equal(-0.65f, Pomoc.Objekat("SliderOduzimanje").transform.localPosition.x);
+		Assert.Equal(0.65f, Pomoc.Objekat("SliderDeljenje").transform.localPosition.x);
 		Pomoc.Izvrsi("tap SabiranjeOpseg3", "tap OduzimanjeOpseg4", "tap MnozenjeOpseg2", "tap DeljenjeOpseg1");
 		Assert.True(Dete("SabiranjeOpseg3", "Izabrano").activeSelf);
 		Assert.False(Dete("SabiranjeOpseg0", "Izabrano").activeSelf);
@@ -305,7 +300,7 @@ public class MeniTestovi {
 	{
 		Pomoc.DoMenija();
 		Pomoc.Izvrsi("tap PlayDugme", "tap HolderSliderSab", "drag HolderSliderSab -1.5", "key Escape");
-		Assert.Equal(0.65f, Objekat("SliderSabiranje").transform.localPosition.x);
+		Assert.Equal(0.65f, Pomoc.Objekat("SliderSabiranje").transform.localPosition.x);
 		Assert.Equal("a", PlayerPrefs.GetString("Sabiranje"));
 		Assert.Equal(0, Ekran());
 	}
@@ -349,7 +344,7 @@ public class MeniTestovi {
 	{
 		Pomoc.DoMenija();
 		Pomoc.Izvrsi("tap PlayDugme", "tap MatNextDugme");
-		Transform mapa = Objekat("MapaCela").transform;
+		Transform mapa = Pomoc.Objekat("MapaCela").transform;
 		float desno = mapa.position.x;
 		Pomoc.Izvrsi("drag Level10 -6");
 		Assert.True(mapa.position.x < desno - 5f);
@@ -373,7 +368,7 @@ public class MeniTestovi {
 		string ispis = Pomoc.Izvrsi("tap Level2");
 		Assert.Contains("zvuk: Zvuk14", ispis);
 		Assert.False(PlayerPrefs.HasKey("TrenutniNivo"));
-		Assert.False(Objekat("OblaciMapa").activeSelf);
+		Assert.False(Pomoc.Objekat("OblaciMapa").activeSelf);
 		Assert.Equal(5, Ekran());
 		Pomoc.Izvrsi("tap Level1", "wait 2");
 		Assert.Equal(1, PlayerPrefs.GetInt("TrenutniNivo"));
@@ -417,9 +412,9 @@ public class MeniTestovi {
 		Skripta<iOSMeni>("ShopEkran").KupljenoJeJupi("");
 		Assert.Equal("jupi", PlayerPrefs.GetString("kupljeno"));
 		Assert.Equal(0, Ekran());
-		Assert.False(Objekat("ShopDugme").activeSelf);
+		Assert.False(Pomoc.Objekat("ShopDugme").activeSelf);
 		Pomoc.Izvrsi("tap PlayDugme");
-		Assert.False(Objekat("AkoZakljucano").activeSelf);
+		Assert.False(Pomoc.Objekat("AkoZakljucano").activeSelf);
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 }

@@ -1,13 +1,10 @@
 using System.Linq;
-using System.Reflection;
 using System.Xml;
 using ArabicSupport;
 using UnityEngine;
 using Xunit;
 
 public class NivoTestovi {
-
-	static readonly string[] Dugmad = { "DugmeLevo", "DugmeSredina", "DugmeDesno" };
 
 	static string UNivo(int nivo, int tezina, int igrac = 1, string jezik = "Engleski")
 	{
@@ -36,8 +33,8 @@ public class NivoTestovi {
 
 	static string Odgovori(bool tacno)
 	{
-		int p = (int)typeof(GeneratorJednacine).GetField("TacanPozicija", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Generator());
-		return Pomoc.Izvrsi("tap " + Dugmad[tacno ? p : (p + 1) % 3], "wait 1.2");
+		int p = Pomoc.TacanPozicija();
+		return Pomoc.Izvrsi("tap " + Pomoc.Dugmad[tacno ? p : (p + 1) % 3], "wait 1.2");
 	}
 
 	static string Pobedi(int odgovora)

@@ -42,11 +42,10 @@ public class OkoNivoaTestovi {
 	// Answers each problem by the printed position of the right answer until the level is cleared.
 	static void Odigraj(string ispis)
 	{
-		string[] imena = { "DugmeLevo", "DugmeSredina", "DugmeDesno" };
 		for(int k = 0; k < 30 && !Aktivan("LevelClearedEkran"); k++)
 		{
 			MatchCollection m = Regex.Matches(ispis, @"log: pozicija je (\d)");
-			ispis = Pomoc.Izvrsi(m.Count > 0 ? "tap " + imena[int.Parse(m[m.Count - 1].Groups[1].Value)] : "wait 1", "wait 1.2");
+			ispis = Pomoc.Izvrsi(m.Count > 0 ? "tap " + Pomoc.Dugmad[int.Parse(m[m.Count - 1].Groups[1].Value)] : "wait 1", "wait 1.2");
 		}
 	}
 

@@ -71,6 +71,25 @@ static class Pomoc {
 		return Izvrsi("tap PlayDugme", "tap MatNextDugme", "tap Level" + nivo, "wait 3");
 	}
 
+	public static readonly string[] Dugmad = { "DugmeLevo", "DugmeSredina", "DugmeDesno" };
+
+	/// <summary>
+	/// The index in Dugmad of the button that holds the right answer to the shown problem.
+	/// </summary>
+	public static int TacanPozicija()
+	{
+		GeneratorJednacine g = Nadji("GeneratorJednacine").GetComponent<GeneratorJednacine>();
+		return (int)typeof(GeneratorJednacine).GetField("TacanPozicija", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+	}
+
+	/// <summary>
+	/// An object of that name, active or not.
+	/// </summary>
+	public static GameObject Objekat(string ime)
+	{
+		return Motor.Objekti.First(go => go.name == ime);
+	}
+
 	public static GameObject Nadji(string ime)
 	{
 		return GameObject.Find(ime);
