@@ -120,6 +120,8 @@ public abstract class Neprijatelj : MonoBehaviour {
 
 	//kad dinosu skine health u vidu da je umro
 	public void Damage(int tip){
+		// A shot aimed at an enemy that an earlier shot already downed is spent.
+		if (Health <= 0) return;
 		Health--;
 
 		if (Health <= 0) {
@@ -132,6 +134,7 @@ public abstract class Neprijatelj : MonoBehaviour {
 
 	public void Damage2(int tip){
 		// Timed-level hit: Umri2 recycles the enemy instead of destroying it.
+		if (Health <= 0) return;
 		Health--;
 
 		if (Health <= 0) {

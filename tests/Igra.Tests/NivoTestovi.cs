@@ -163,6 +163,22 @@ public class NivoTestovi {
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 
+	[Fact]
+	public void BrziTacniOdgovoriObarajuSvakogNeprijateljaJednomIPobedjujuJednom()
+	{
+		Pomoc.DoNivoa(1);
+		string ispis = "";
+		for(int i = 0; i < 8 && Generator().MatAnimator.GetBool("Gore"); i++)
+		{
+			ispis += Pomoc.Izvrsi("tap " + Pomoc.Dugmad[Pomoc.TacanPozicija()]);
+		}
+		ispis += Pomoc.Izvrsi("wait 4");
+		Assert.Equal(3, ispis.Split("zvuk: Zvuk15").Length - 1);
+		Assert.Equal(1, ispis.Split("zvuk: EngleskiGovor3").Length - 1);
+		Assert.Contains("LevelClearedEkran/Naslov: Level cleared!", ispis);
+		Assert.Equal(0, Motor.BrojGresaka);
+	}
+
 	[Theory]
 	[InlineData("ClearedMenuDugme", "buttons: PlayDugme")]
 	[InlineData("ClearedRestartDugme", "GamePlayEkran/NivoBroj: Level 1")]
