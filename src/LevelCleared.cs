@@ -92,10 +92,12 @@ public class LevelCleared : MonoBehaviour {
 		if(PrikaziLike)
 		{
 			LikeEkran.SetActive(true);
+			OmoguciKlik=false;
 		}
 		else if(PrikaziRate)
 		{
 			RateEkran.SetActive(true);
+			OmoguciKlik=false;
 		}
 	}
 	

@@ -295,6 +295,7 @@ public class MatematikaMeni : MonoBehaviour {
 						// The in-app screen later returns to screen 4 through pomStanje.
 						iOSMeni.OdakleInApp = "InAppOperacije";
 						KontrolaSve.pomStanje = 4;
+						SacuvajPodesavanja();
 						KontrolaMenijaGame.SendMessage("PromeniStanje","7");
 					}
 				}

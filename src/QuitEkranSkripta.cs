@@ -36,7 +36,8 @@ public class QuitEkranSkripta : MonoBehaviour {
 				
 				if (rez == curRes)
 				{		if (curRes == "YesQuitDugme") 
-						{		UcitajSta.UcitajNivo = 1;
+						{		KontrolaSve.pomStanje = 5;
+								UcitajSta.UcitajNivo = 1;
 								Oblaci.SetActive(true);
 						} else
 						if (curRes == "NoQuitDugme") 

@@ -309,12 +309,24 @@ public class MeniTestovi {
 	public void ZakljucanoOtvaraProdavnicuKojaSeVracaNaOperacije()
 	{
 		Pomoc.DoMenija();
-		Pomoc.Izvrsi("tap PlayDugme", "tap Zakljucano");
+		Pomoc.Izvrsi("tap PlayDugme", "tap HolderSliderOdu", "tap HolderSliderSab", "tap Zakljucano");
 		Assert.Equal(7, Ekran());
 		Pomoc.Izvrsi("tap BackiOSDugme");
 		Assert.Equal(4, Ekran());
+		Assert.Equal(-0.65f, Pomoc.Objekat("SliderSabiranje").transform.localPosition.x);
+		Assert.False(PlayerPrefs.HasKey("Sabiranje"));
 		Pomoc.Izvrsi("tap Zakljucano", "key Escape");
 		Assert.Equal(4, Ekran());
+		Assert.Equal(0, Motor.BrojGresaka);
+	}
+
+	[Fact]
+	public void IzlazIzNivoaPrekoPauzeVodiNaMapu()
+	{
+		Pomoc.DoMenija();
+		Pomoc.Izvrsi("tap PlayDugme", "tap Zakljucano", "tap BackiOSDugme", "tap MatNextDugme", "tap Level1", "wait 3");
+		Pomoc.Izvrsi("tap PauzaDugme", "tap MenuDugme", "tap YesQuitDugme", "wait 3");
+		Assert.Equal(5, Ekran());
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 

@@ -239,6 +239,8 @@ public class OkoNivoaTestovi {
 		Assert.True(Aktivan("LevelClearedEkran"));
 		Assert.Equal(pita, Aktivan("DoyouEkran"));
 		Assert.False(Aktivan("RateEkran"));
+		Pomoc.Izvrsi("tap ClearedNextDugme");
+		Assert.Equal(pita ? 3 : 2, Application.loadedLevel);
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 
@@ -276,6 +278,7 @@ public class OkoNivoaTestovi {
 		PlayerPrefs.SetString("StaroVreme", DateTime.Now.AddHours(-25).ToBinary().ToString());
 		Odigraj(ispis);
 		Assert.True(Aktivan("RateEkran"));
+		Assert.DoesNotContain("host: MoreGames", Pomoc.Izvrsi("tap ClearedBuyDugme"));
 		Assert.Contains(poziv, Pomoc.Izvrsi("tap " + dugme));
 		Assert.False(Aktivan("RateEkran"));
 		Assert.Equal(nikadVise, PlayerPrefs.HasKey("Rejtovano"));
