@@ -187,9 +187,10 @@ public class SettingsMeni : MonoBehaviour
                         TezinaDugmici[2].SetActive(true);
                         break;
 
-                    // Restore does nothing here; PurchaseRestored hides the button when the result
+                    // Restore asks the store; PurchaseRestored hides the button when the result
                     // arrives.
                     case "RestoreDugme":
+                        GameObject.Find("VideoReklame").SendMessage("VratiKupovinu");
                         break;
 
                     case "MusicDugme":

@@ -230,6 +230,30 @@ public class VideoReklame : MonoBehaviour {
 		}
 	}
 
+	public void Kupi()
+	{
+		
+		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{				
+				jo.Call("Kupi","blaaa");
+			}
+		}
+	}
+
+	public void VratiKupovinu()
+	{
+		
+		using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		{
+			using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+			{				
+				jo.Call("VratiKupovinu","blaaa");
+			}
+		}
+	}
+
 	public void OtvoriZevsa()
 	{
 		

@@ -65,6 +65,7 @@ public class iOSMeni : MonoBehaviour {
 				switch(rez2)
 				{
 				case "BuyiOSDugme":
+					GameObject.Find("VideoReklame").SendMessage("Kupi");
 					break;
 				case "BackiOSDugme":
 					// Back uses the loaded level, not VratiSe, to choose between returning and

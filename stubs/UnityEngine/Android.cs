@@ -17,7 +17,7 @@ namespace UnityEngine {
 
 		internal static readonly List<(string metod, string poruka)> odgovori = new List<(string, string)>();
 
-		// Never reports a purchase.
+		// The store answers unpaid: Kupi and VratiKupovinu are printed and never answered, so no purchase is ever reported.
 		public void Call(string methodName, params object[] args) {
 			Motor.Ispisi("host: " + methodName + "(" + string.Join(", ", args) + ")");
 			if (methodName == "ProveriNet") odgovori.Add(("ProverioInternet", BezInterneta ? "nemanet" : "imanet"));

@@ -214,7 +214,10 @@ public class MeniTestovi {
 		Pomoc.DoMenija();
 		Pomoc.Izvrsi("tap SettingsDugme");
 		Assert.Contains("url: https://", Pomoc.Izvrsi("tap PrivacyDugme"));
-		Assert.Contains("RestoreDugme", Pomoc.Izvrsi("tap RestoreDugme"));
+		string ispis = Pomoc.Izvrsi("tap RestoreDugme");
+		Assert.Contains("host: VratiKupovinu(blaaa)", ispis);
+		Assert.Contains("RestoreDugme", ispis);
+		Assert.False(PlayerPrefs.HasKey("kupljeno"));
 		Skripta<SettingsMeni>("SettingsEkran").PurchaseRestored("");
 		Assert.Equal("jupi", PlayerPrefs.GetString("kupljeno"));
 		Assert.DoesNotContain("RestoreDugme", Pomoc.Izvrsi("tap BackDugme", "tap SettingsDugme"));
@@ -413,7 +416,7 @@ public class MeniTestovi {
 	public void ProdavnicaSeVracaINistaNeKupujeDokKupovinaNeStigne()
 	{
 		Pomoc.DoMenija();
-		Pomoc.Izvrsi("tap ShopDugme", "tap BuyiOSDugme");
+		Assert.Contains("host: Kupi(blaaa)", Pomoc.Izvrsi("tap ShopDugme", "tap BuyiOSDugme"));
 		Assert.Equal(7, Ekran());
 		Assert.False(PlayerPrefs.HasKey("kupljeno"));
 		Pomoc.Izvrsi("tap BackiOSDugme");
