@@ -9,7 +9,6 @@ namespace UnityEngine {
 	// Looks along +z; the view is 2 * orthographicSize high around the camera's x,y.
 	public class Camera : Behaviour {
 		public float orthographicSize = 5;
-		public bool orthographic = true;
 
 		public static Camera main {
 			get {
@@ -50,7 +49,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
@@ -61,8 +59,6 @@ namespace UnityEngine {
 		public bool enabled = true;
 		public Vector3 size = new Vector3(1, 1, 1);
 	}
-
-	public class BoxCollider : Collider { }
 
 	public static class Physics {
 		// The nearest enabled collider of an active object that holds the ray's x,y, along +z.
@@ -75,7 +71,7 @@ namespace UnityEngine {
 				foreach (Component k in go.komponente)
 					if (k is Collider c && c.enabled && d >= 0 && d <= distance && (hit.collider == null || d < hit.distance)
 						&& Mathf.Abs(ray.origin.x - p.x) <= c.size.x / 2 && Mathf.Abs(ray.origin.y - p.y) <= c.size.y / 2)
-						hit = new RaycastHit { collider = c, point = new Vector3(ray.origin.x, ray.origin.y, p.z), distance = d };
+						hit = new RaycastHit { collider = c, distance = d };
 			}
 			return hit.collider != null;
 		}

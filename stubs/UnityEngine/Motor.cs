@@ -120,7 +120,8 @@ namespace UnityEngine {
 
 		internal static void Osvezi(MonoBehaviour b) {
 			if (gradnja || b.unisten) return;
-			if (!b.probudjen && b.gameObject.activeInHierarchy) {
+			bool budi = !b.probudjen && b.gameObject.activeInHierarchy;
+			if (budi) {
 				b.probudjen = true;
 				Zovi(b, "Awake");
 			}
@@ -134,6 +135,8 @@ namespace UnityEngine {
 				Ugasi(b);
 				if (!aktivan) Stani(b);
 			}
+			// As in Unity, an object's start brings OnApplicationPause(false) after its Awake.
+			if (budi) Zovi(b, "OnApplicationPause", false);
 		}
 
 		internal static void Unisti(Object o) {

@@ -103,8 +103,6 @@ namespace UnityEngine {
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public void SendMessage(string ime) { go.SendMessage(ime); }
 		public void SendMessage(string ime, object arg) { go.SendMessage(ime, arg); }
-		public void SendMessage(string ime, SendMessageOptions opcije) { go.SendMessage(ime, opcije); }
-		public void SendMessage(string ime, object arg, SendMessageOptions opcije) { go.SendMessage(ime, arg, opcije); }
 	}
 
 	public class Behaviour : Component {

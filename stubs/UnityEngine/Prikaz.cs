@@ -7,13 +7,10 @@ namespace UnityEngine {
 	public class TextMesh : Component {
 		public string text;
 		public Font font;
-		public int fontSize;
-		public float characterSize = 1;
 	}
 
 	public class GUIText : Behaviour {
 		public string text;
-		public Font font;
 	}
 
 	public class Font : Object { }
@@ -30,7 +27,6 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		Material[] materijali = { new Material() };
 
-		public bool enabled = true;
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
 

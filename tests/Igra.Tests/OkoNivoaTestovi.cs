@@ -306,6 +306,21 @@ public class OkoNivoaTestovi {
 	}
 
 	[Fact]
+	public void PonovnoPokretanjePosleViseOdSataPustaPoruku()
+	{
+		Pomoc.DoMenija();
+		Pomoc.Izvrsi("quit");
+		Motor.Resetuj();
+		Program.Pokreni();
+		Assert.DoesNotContain("Govor", Pomoc.Izvrsi("wait 1", "quit"));
+		PlayerPrefs.SetString("VremeKadUsao", DateTime.Now.AddHours(-2).ToBinary().ToString());
+		Motor.Resetuj();
+		Program.Pokreni();
+		Assert.Matches("zvuk: EngleskiGovor[678]", Pomoc.Izvrsi("wait 1"));
+		Assert.Equal(0, Motor.BrojGresaka);
+	}
+
+	[Fact]
 	public void SvakoPokretanjeJeNovaSesija()
 	{
 		Pomoc.DoMenija();
