@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ContinueEkran : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 	public GameObject WatchEkran;
 	public GameObject Oblaci;
 	VideoReklame ReklameSkripta;

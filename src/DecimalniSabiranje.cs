@@ -50,7 +50,7 @@ public void GenerishiDecimalniSabiranje()
 		// gives 3.7 instead of 3.4.
 		Lazni2 = DrugiSabirak+PrviSabirak/10f+PrviSabirak;
 		// If it equals the ±0.1 option, it is moved so the two wrong answers stay distinct.
-		if (Lazni1 == Lazni2)
+		if (Lazni1 == (float)System.Math.Round(Lazni2,2))
 			Lazni2 =Lazni2+0.1f;
 
 		Lazni2 =(float)System.Math.Round(Lazni2,2);
@@ -60,7 +60,7 @@ public void GenerishiDecimalniSabiranje()
 			
 		
 		// The two integers in tenths sum to at most 99, so the result stays at or below 9.9.
-		int random1=Random.Range (1,100);
+		int random1=Random.Range (1,99);
 		PrviSabirak =random1/10f;
 		int random2=Random.Range (1,100-random1);
 		DrugiSabirak=random2/10f;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DoYouEkran : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	public GameObject RateEkran;
 
 	// Use this for initialization

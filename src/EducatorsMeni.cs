@@ -9,7 +9,7 @@ public class EducatorsMeni : MonoBehaviour {
 	public GameObject Dialog;
 	public GameObject KontrolaMenija;
 
-	string rez;
+	string rez = string.Empty;
 
 	public TextMesh[] TacniTekstovi;
 	public TextMesh[] NetacniTekstovi;

@@ -9,7 +9,7 @@ public class HeroesEkranSkripta : MonoBehaviour {
 
 	public GameObject KontrolaMenijaGame;
 	
-	string rez;
+	string rez = string.Empty;
 	
 	public GameObject OkvirDecko;
 	public GameObject OkvirDevojka;

@@ -164,13 +164,13 @@ public class InverznoSabiranje : MonoBehaviour {
 		if(RandomJe())
 		{
 			Lazni2=PrviSabirak;
-			if(RandomJe())
+			if(RandomJe()||DrugiSabirak<35)
 				Lazni22=DrugiSabirak+20;
 			else
 				Lazni22=DrugiSabirak-20;
 		}else{
 			Lazni2=DrugiSabirak;
-			if(RandomJe())
+			if(RandomJe()||PrviSabirak<35)
 				Lazni22=PrviSabirak+20;
 			else
 				Lazni22=PrviSabirak-20;

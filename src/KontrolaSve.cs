@@ -110,7 +110,8 @@ public class KontrolaSve : MonoBehaviour {
 			if(prviput)
 			{
 				Debug.Log("PrviPut");
-				// pokretanje is never assigned here, so this writes 1.
+				// Counts this launch on top of the stored ones.
+				pokretanje = PlayerPrefs.GetInt("pokretanje");
 				PlayerPrefs.SetInt("pokretanje",pokretanje+1);
 				PromeniStanje("0");
 				prviput = false;

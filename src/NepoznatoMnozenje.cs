@@ -45,9 +45,9 @@ public class NepoznatoMnozenje : MonoBehaviour {
 	public void GenerishiLazni10()
 	{
 	
-		// This is the product of Cinilac1-1 and 10. For example, 7 x 10 = 70 gives 60 as a wrong
-		// answer.
-		Lazni1=Rezultat-Cinilac2;	
+		// A factor three away from Cinilac1, so it never meets Lazni2's shift of 1 or 2. For example,
+		// 7 x 10 = 70 gives 10 as a wrong answer.
+		Lazni1=Cinilac1+3;	
 		
 		if(RandomJe())
 		{

@@ -76,7 +76,7 @@ public class NepoznatoOduzimanje : MonoBehaviour {
 	}
 	
 	public void OduzimanjeNivo3(){ //Sabirci od 20 - 99
-		Umanjilac=Random.Range( 10,80);
+		Umanjilac=Random.Range( 10,78);
 		// The minuend is built as a sum, so the subtraction always comes out exact. For example,
 		// subtrahend 30 and answer 40 give 70.
 		Rezultat=Random.Range( 21, 98-Umanjilac);

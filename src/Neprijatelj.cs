@@ -138,7 +138,11 @@ public abstract class Neprijatelj : MonoBehaviour {
 		Health--;
 
 		if (Health <= 0) {
+			// Ends the roar as Richi would, so Umri2 keeps the walking speed for the comeback.
 			StopCoroutine("Richi");
+			hodaj = true;
+			Brzina = Brzina2;
+			Moze = true;
 			Umri2 (tip);
 		}else{
 			Povredjen2(tip);

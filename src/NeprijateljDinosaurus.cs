@@ -95,6 +95,7 @@ public class NeprijateljDinosaurus : Neprijatelj {
 		Brzina = speed;
 		transform.position = new Vector3 (1000, transform.position.y, transform.position.z);
 		transform.parent = Cale.transform;
+		Efekat.SetActive(false);
 		Health = 1;
 	}
 

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class NoNetEkran : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	private VideoReklame ReklameSkripta;
 	public GameObject ContinueEkran;
 	public GameObject NoAdsEkran;

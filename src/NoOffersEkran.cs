@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NoOffersEkran : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	public GameObject Oblaci;
 
 	// Use this for initialization

@@ -9,7 +9,7 @@ public class OpisEkran : MonoBehaviour {
 
 	public GameObject[] Dinos;
 
-	string rez;
+	string rez = string.Empty;
 
 	public TextMesh
 

@@ -12,7 +12,7 @@ public class PauzaEkranSkripta : MonoBehaviour {
 	public GameObject ZvuciOffIcon;
 	public GameObject MojDialog;
 
-	string rez;
+	string rez = string.Empty;
 
 	public void UpaliMojDialog()
 	{		MojDialog.SetActive(true);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PosleReklamaEkran : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	
 	
 	/// <summary>

@@ -6,7 +6,7 @@ using ArabicSupport;
 /// </summary>
 public class QuitEkranSkripta : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 
 	public GameObject Oblaci;
 

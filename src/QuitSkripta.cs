@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class QuitSkripta : MonoBehaviour
 {
-    string rez;
+    string rez = string.Empty;
     public GameObject Kontroler;
 
     void Start()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RateEkran : MonoBehaviour {
 	
-	string rez;
+	string rez = string.Empty;
 	
 	// Use this for initialization
 	void Start () {

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class RestartEkranSkripta : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 
 	public GameObject Oblaci;
 

@@ -107,7 +107,7 @@ public class SabiranjeTriInverzno : MonoBehaviour {
 	
 		// Each bound shrinks by the addends already drawn, so the total stays below 90.
 		PrviSabirak = Random.Range(15, 60);		
-		DrugiSabirak = Random.Range(15, 80-PrviSabirak);
+		DrugiSabirak = Random.Range(15, 75-PrviSabirak);
 		TreciSabirak = Random.Range(15, 90-PrviSabirak-DrugiSabirak);
 		Rezultat = PrviSabirak + DrugiSabirak + TreciSabirak;
 		

@@ -9,7 +9,7 @@ public class SettingsMeni : MonoBehaviour
     public GameObject[] TezinaDugmici;
     public GameObject[] DisableIkonice;
     public GameObject KontrolaMenija;
-    string rez;
+    string rez = string.Empty;
 
     /// <summary>
     /// Imena holds the on-screen names and ImenaLok the keys stored in prefs and used to pick

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SezdesetiEkran : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 
 	// Use this for initialization
 	public GameObject Oblaci;

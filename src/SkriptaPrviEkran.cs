@@ -150,7 +150,7 @@ public class SkriptaPrviEkran : MonoBehaviour
 
     }
 
-    string rez;
+    string rez = string.Empty;
 
     void Update()
     {

@@ -95,9 +95,9 @@ public class UporedjivanjeDeljenje : MonoBehaviour {
 		Deljenik2=Rezultat*Delilac2; 
 
 		fake1=Deljenik;
-		// With divisor 1, subtracting 2 would make the distractor's divisor negative, so it adds
-		// 2.
-		if(RandomJe()||Delilac==1){
+		// With divisor 1 or 2, subtracting 2 would make the distractor's divisor negative or 0, so
+		// it adds 2.
+		if(RandomJe()||Delilac<=2){
 			fake2=Delilac+2;
 		}else{
 			fake2=Delilac-2;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class WatchEkran : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	private VideoReklame ReklameSkripta;
 	public GameObject PosleVideoEkran,ContinueEkran;
 	

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class iOSMeni : MonoBehaviour {
 
-	private string rez;
+	private string rez = string.Empty;
 	public static string OdakleInApp = "InAppPocetnaStrana";
 	public GameObject KontrolaMenija;
 	public bool VratiSe=true;

@@ -148,14 +148,16 @@ public class GeneratoriTestovi {
 		return new[] { g.Jednacina.text, g.Rez1.text, g.Rez2.text, g.Rez3.text };
 	}
 
-	// Empty when the button the generator names solves the shown problem and the other two do not.
+	// Empty when the button the generator names solves the shown problem and the other two do not,
+	// nothing shown divides by 0, and the wrong answers for a missing factor lie around the right one.
 	static string Provera(GeneratorJednacine g)
 	{
 		string[] ekran = Ekran(g);
 		int tacan = Pomoc.TacanPozicija();
 		for(int i = 1; i < 4; i++)
 		{
-			if(Resava(ekran[0], ekran[i]) != (i - 1 == tacan))
+			if(Resava(ekran[0], ekran[i]) != (i - 1 == tacan) || ekran[i].EndsWith(" ÷ 0")
+				|| (ekran[0].Contains(" x ?") || ekran[0].StartsWith("? x")) && Math.Abs(int.Parse(ekran[i]) - int.Parse(ekran[tacan + 1])) > 4)
 			{
 				return string.Join(" | ", ekran) + " (tacan " + (tacan + 1) + ")";
 			}

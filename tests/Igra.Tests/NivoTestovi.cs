@@ -260,6 +260,8 @@ public class NivoTestovi {
 			Odgovori(true);
 		}
 		Assert.True(prvi.position.x < x);
+		// Every enemy back from the edge comes without its hit effect.
+		Assert.All(Neprijatelji().Cast<Transform>().Where(t => t.position.x > 900), t => Assert.False(t.GetChild(1).gameObject.activeSelf, t.name));
 		for(int i = 0; i < 20 && Pomoc.Nadji("GeneratorJednacine") != null; i++)
 		{
 			Odgovori(true);
@@ -267,6 +269,27 @@ public class NivoTestovi {
 		ispis = Pomoc.Izvrsi("wait 4");
 		Assert.Contains("LevelClearedEkran/Naslov: Level cleared!", ispis);
 		Assert.Equal(1, PlayerPrefs.GetInt("ZvezdiceT" + tezina + "N3"));
+		Assert.Equal(0, Motor.BrojGresaka);
+	}
+
+	[Fact]
+	public void DinosaurusOborenDokRiceSeVracaIHodaNaNivouNaVreme()
+	{
+		UNivo(3, 2);
+		Transform dino = Prvi();
+		Assert.True(dino.GetComponent<Neprijatelj>().Dino);
+		// It roars standing for 1 s after each 1.7 s of walking: the shot, sent half a second after
+		// the answer and about a second on its way, lands while it stands.
+		float x;
+		int kadrova = 0;
+		do { x = dino.position.x; Motor.Kadar(); } while(dino.position.x != x && ++kadrova < 300);
+		do { x = dino.position.x; Motor.Kadar(); } while(dino.position.x == x && ++kadrova < 300);
+		Pomoc.Izvrsi("wait 0.5", "tap " + Pomoc.Dugmad[Pomoc.TacanPozicija()], "wait 1.5");
+		Assert.Equal(Neprijatelji(), dino.parent);
+		x = dino.position.x;
+		Assert.True(x > 900);
+		Pomoc.Izvrsi("wait 1");
+		Assert.True(dino.position.x < x);
 		Assert.Equal(0, Motor.BrojGresaka);
 	}
 
