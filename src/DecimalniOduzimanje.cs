@@ -159,11 +159,11 @@ public class DecimalniOduzimanje : MonoBehaviour
 
         // Rounding to two decimals hides float error from the /10 and /100 steps, so text shows
         // 2.3 rather than a long tail of digits.
-        Lazni1 = (float)Math.Round((double)Lazni1, 2);
-        Lazni2 = (float)Math.Round((double)Lazni2, 2);
-        Umanjenik = (float)Math.Round((double)Umanjenik, 2);
-        Umanjilac = (float)Math.Round((double)Umanjilac, 2);
-        Rezultat = (float)Math.Round((double)Rezultat, 2);
+        Lazni1 = (float)Math.Round(Lazni1, 2);
+        Lazni2 = (float)Math.Round(Lazni2, 2);
+        Umanjenik = (float)Math.Round(Umanjenik, 2);
+        Umanjilac = (float)Math.Round(Umanjilac, 2);
+        Rezultat = (float)Math.Round(Rezultat, 2);
         // ToString uses the current culture, so the decimal separator can be a comma.
         string jed2 = Umanjenik.ToString() + " - " + Umanjilac.ToString();
         string[] pom2 = new string[] { Rezultat.ToString(), Lazni1.ToString(), Lazni2.ToString(), jed2 };

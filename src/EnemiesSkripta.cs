@@ -126,7 +126,7 @@ public class EnemiesSkripta : MonoBehaviour {
 
 		// Early estimate only; GenerishiNeprijatelje recomputes it after the wave is spawned.
 		PocetniBrojNeprijatelja = transform.childCount;
-		RazmakProgres = 4.8f / (float)PocetniBrojNeprijatelja;
+		RazmakProgres = 4.8f / PocetniBrojNeprijatelja;
 
 		tezina = PlayerPrefs.GetInt ("Tezina");
 
@@ -440,7 +440,7 @@ public class EnemiesSkripta : MonoBehaviour {
 
 		PocetniBrojNeprijatelja = transform.childCount;
 		// The bar advances by an equal share per kill; with 12 enemies each kill moves it 0.39.
-		RazmakProgres = 4.68f / (float)PocetniBrojNeprijatelja;
+		RazmakProgres = 4.68f / PocetniBrojNeprijatelja;
 
 
 

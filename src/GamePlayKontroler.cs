@@ -94,9 +94,7 @@ public class GamePlayKontroler : MonoBehaviour {
 	public void UkljuciMatematiku(int broj_neprijatelja)
 	{
 						
-			bool Prvi=false;
-		
-		 UnityEngine.GameObject.Find("HolderZvuci").SendMessage("PustiGovor",4);
+		GameObject.Find("HolderZvuci").SendMessage("PustiGovor",4);
 		Resources.UnloadUnusedAssets();
 		Matematika.SetActive(true);
 		Neprijatelji.SetActive(true);

@@ -80,8 +80,6 @@ public abstract class Neprijatelj : MonoBehaviour {
 		yield return new WaitForSeconds (DuzinaKoraka);
 
 			hodaj = false;
-		// Kept for clarity but unused; walking resumes with Brzina2, the level speed.
-		float pom = Brzina;
 		Brzina = 0;
 
 

@@ -136,7 +136,7 @@ public class SabiranjeTriInverzno : MonoBehaviour {
 		
 		DrugiSabirak = Random.Range(102, 700-PrviSabirak);
 		
-		TreciSabirak=TreciSabirak = Random.Range(15, 900-PrviSabirak-DrugiSabirak);
+		TreciSabirak = Random.Range(15, 900-PrviSabirak-DrugiSabirak);
 		Rezultat = PrviSabirak + DrugiSabirak + TreciSabirak;
 		
 		

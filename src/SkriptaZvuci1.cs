@@ -34,10 +34,8 @@ public class SkriptaZvuci1 : MonoBehaviour {
 	int pozadinskaBroj;
 	
 	public void PustiPoruku () {
-		int Host;
 		// Random.Range with ints excludes the upper bound, so this picks clip 6, 7 or 8.
-		Host = Random.Range(6,9);
-		PustiGovor(Host);
+		PustiGovor(Random.Range(6,9));
 	}
 	
 	public void PotraziPozadinsku1()

@@ -106,7 +106,7 @@ public class WatchEkran : MonoBehaviour {
 	private string RaycastFunct(Vector3 tach)
 	{
 		RaycastHit r;
-		Ray ray=Camera.main.ScreenPointToRay(tach+ Vector3.forward * Mathf.Abs(4.71f));         
+		Ray ray=Camera.main.ScreenPointToRay(tach+ Vector3.forward * 4.71f);         
 		if(Physics.Raycast(ray, out r, 30f))
 		{
 			return r.transform.name;

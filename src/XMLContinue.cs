@@ -77,7 +77,6 @@ public class XMLContinue : MonoBehaviour {
 			
 			XmlDocument Istorija = new XmlDocument ();
 			Istorija.LoadXml (aset.ToString());
-			int brRec=Istorija.FirstChild.ChildNodes.Count;
 			XmlNode PrviNode;
 			
 			

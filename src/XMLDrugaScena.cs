@@ -90,7 +90,6 @@ public class XMLDrugaScena : MonoBehaviour {
 
 			XmlDocument Istorija = new XmlDocument ();
 			Istorija.LoadXml (aset.ToString());
-			int brRec=Istorija.FirstChild.ChildNodes.Count;
 			XmlNode PrviNode;
 
 

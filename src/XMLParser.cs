@@ -144,7 +144,6 @@ public class XMLParser : MonoBehaviour
             xmldoc.XmlResolver = null;
 
             xmldoc.LoadXml(aset.ToString());
-            int numberOfChildren = xmldoc.FirstChild.ChildNodes.Count;
 
             XmlNode root = xmldoc.FirstChild;
             // The first 18 texts follow the first 18 nodes in order; the rest are picked by node

@@ -119,7 +119,7 @@ public class iOSMeni : MonoBehaviour {
 		RaycastHit r;
 		// The ray is cast at most 30 units; the name of the first hit object is used as the button
 		// id.
-		Ray ray=Camera.main.ScreenPointToRay(tach+ Vector3.forward * Mathf.Abs(4.71f));         
+		Ray ray=Camera.main.ScreenPointToRay(tach+ Vector3.forward * 4.71f);         
 		if(Physics.Raycast(ray, out r, 30f))
 		{
 			return r.transform.name;
