@@ -296,13 +296,13 @@ public class EnemiesSkripta : MonoBehaviour {
 
 
 		Transform PomTransform = null;
-		int pp = 0;
+		int indeksVremena = 0;
 		// Maps each 3/7 level to a slot in the time tables: level 3 to 0, 7 to 1, 13 to 2, 17 to
 		// 3, up to slot 11 for level 57.
 		if ((Nivo + 1) % 10 == 3) {
-			pp = (Nivo - 2) / 10 * 2;
+			indeksVremena = (Nivo - 2) / 10 * 2;
 		}else if ((Nivo + 1) % 10 == 7) {
-			pp = (Nivo - 6) / 10 * 2 + 1;
+			indeksVremena = (Nivo - 6) / 10 * 2 + 1;
 		}
 	
 
@@ -311,19 +311,19 @@ public class EnemiesSkripta : MonoBehaviour {
 			tempHard = 0.7f;
 			PocetniSpawn = BrojNeprijateljaEasy [Nivo];
 			DuzinaKolone = 10;
-			TrenutnoVreme = VremeEasy[pp];
+			TrenutnoVreme = VremeEasy[indeksVremena];
 		} else if (tezina == 2) {
 			tempEasy = 0.8f;
 			tempHard = 0.8f;
 			PocetniSpawn = BrojNeprijateljaMedium [Nivo];
 			DuzinaKolone = 9;
-			TrenutnoVreme = VremeMedium[pp];
+			TrenutnoVreme = VremeMedium[indeksVremena];
 		} else {
 			tempEasy = 1.1f;
 			tempHard = 1.1f;
 			PocetniSpawn = BrojNeprijateljaHard [Nivo];
 			DuzinaKolone = 7;
-			TrenutnoVreme = VremeHard[pp];
+			TrenutnoVreme = VremeHard[indeksVremena];
 		}
 
 			bool MrdajBrojac = false;

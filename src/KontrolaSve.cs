@@ -34,8 +34,8 @@ public class KontrolaSve : MonoBehaviour {
 	/// </summary>
 	public void PromeniStanje(string koji)
 	{
-		int value3 = int.Parse(koji);
-		if(value3 == 5)
+		int brojEkrana = int.Parse(koji);
+		if(brojEkrana == 5)
 		{
 			IskljuciPozadinu();
 		}
@@ -47,7 +47,7 @@ public class KontrolaSve : MonoBehaviour {
 		{
 			Ekrani[i].SetActive(false);
 		}
-		Ekrani[value3].SetActive(true);
+		Ekrani[brojEkrana].SetActive(true);
 	}
 
 	IEnumerator SkloniOblake()

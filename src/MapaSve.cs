@@ -90,7 +90,7 @@ public class MapaSve : MonoBehaviour {
 		for(int i = 0; i < LevelHolder.childCount; i++)
 		{
 			// Stars are stored under "ZvezdiceT{tezina}N{level}", with levels numbered from 1.
-			int value4 = PlayerPrefs.GetInt("ZvezdiceT"+tezina.ToString()+"N"+(i+1).ToString());
+			int brojZvezdica = PlayerPrefs.GetInt("ZvezdiceT"+tezina.ToString()+"N"+(i+1).ToString());
 			if(OtkljucanoDo == i+1)
 			{
 				if((i+1)%5 == 0)
@@ -98,45 +98,45 @@ public class MapaSve : MonoBehaviour {
 					// The message is the star count followed by two digits: shape (2 for every
 					// fifth level, 1 for levels ending in 3 or 7, else 0) and state (2 current, 1
 					// passed, 0 locked). E.g. level 15 with 3 stars, current, sends "322".
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"22");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"22");
 				}
 				else if((i+1)%10 == 3 || (i+1)%10 == 7)
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"12");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"12");
 				}
 				else
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"02");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"02");
 				}
 			}
 			else if(i+1 < OtkljucanoDo)
 			{
 				if((i+1)%5 == 0)
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"21");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"21");
 				}
 				else if((i+1)%10 == 3 || (i+1)%10 == 7)
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"11");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"11");
 				}
 				else
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"01");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"01");
 				}
 			}
 			else 
 			{
 				if((i+1)%5 == 0)
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"20");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"20");
 				}
 				else if((i+1)%10 == 3 || (i+1)%10 == 7)
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"10");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"10");
 				}
 				else
 				{
-					LevelHolder.GetChild(i).SendMessage("PodesiSve",value4.ToString()+"00");
+					LevelHolder.GetChild(i).SendMessage("PodesiSve",brojZvezdica.ToString()+"00");
 				}	
 			}
 		}

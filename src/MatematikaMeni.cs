@@ -246,37 +246,37 @@ public class MatematikaMeni : MonoBehaviour {
 						// The text after the prefix is the option index, e.g. "SabiranjeOpseg3"
 						// gives 3.
 						string tacna = rezkraj.Substring(14);
-						int value3 = int.Parse(tacna);
-						if(value3 != opcijaSabiranje)
+						int opcija = int.Parse(tacna);
+						if(opcija != opcijaSabiranje)
 						{
-							PromeniSabiranje(value3);	
+							PromeniSabiranje(opcija);	
 						}
 					}
 					else if(rezkraj.Contains("OduzimanjeOpseg"))
 					{
 						string tacna = rezkraj.Substring(15);
-						int value6 = int.Parse(tacna);
-						if(value6 != opcijaOduzimanje)
+						int opcija = int.Parse(tacna);
+						if(opcija != opcijaOduzimanje)
 						{
-							PromeniOduzimanje(value6);	
+							PromeniOduzimanje(opcija);	
 						}
 					}
 					else if(rezkraj.Contains("MnozenjeOpseg"))
 					{
 						string tacna = rezkraj.Substring(13);
-						int value = int.Parse(tacna);
-						if(value != opcijaMnozenje)
+						int opcija = int.Parse(tacna);
+						if(opcija != opcijaMnozenje)
 						{
-							PromeniMnozenje(value);	
+							PromeniMnozenje(opcija);	
 						}
 					}
 					else if(rezkraj.Contains("DeljenjeOpseg"))
 					{
 						string tacna = rezkraj.Substring(13);
-						int value2 = int.Parse(tacna);
-						if(value2 != opcijaDeljenje)
+						int opcija = int.Parse(tacna);
+						if(opcija != opcijaDeljenje)
 						{
-							PromeniDeljenje(value2);	
+							PromeniDeljenje(opcija);	
 						}
 					}
 					else if(rezkraj == "BackDugme")

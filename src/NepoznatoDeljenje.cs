@@ -165,16 +165,16 @@ public class NepoznatoDeljenje : MonoBehaviour {
 	{
 		
 		
-		string lazni1;
+		string Prikazi;
 		
 		
 		
-		lazni1="? ÷ "+Delilac+" = "+Rezultat;
+		Prikazi="? ÷ "+Delilac+" = "+Rezultat;
 		
 		
 		// The order is correct answer, two wrong answers, then the prompt, the same layout as
 		// DecimalniSabiranje.
-		string[] rez = {Deljenik+"",Lazni1+"",Lazni2+"",lazni1};
+		string[] rez = {Deljenik+"",Lazni1+"",Lazni2+"",Prikazi};
 			GameObject.Find("GeneratorJednacine").SendMessage("PrimiRezultat",rez);
 		
 	}

@@ -231,14 +231,14 @@ public class NepoznatoMnozenje : MonoBehaviour {
 	
 	public void PosaljiRezultat()
 	{
-		string lazni1;
+		string Prikazi;
 		// Either side of the unknown may be shown. The answer stays Cinilac1.
 		if(RandomJe())
-			lazni1=Cinilac2+" x ? = "+Rezultat;
+			Prikazi=Cinilac2+" x ? = "+Rezultat;
 		else
-			lazni1="? x "+Cinilac2+" = "+Rezultat;
+			Prikazi="? x "+Cinilac2+" = "+Rezultat;
 
-		string[] rez = {Cinilac1+"",Lazni1+"",Lazni2+"",lazni1};
+		string[] rez = {Cinilac1+"",Lazni1+"",Lazni2+"",Prikazi};
 		GameObject.Find("GeneratorJednacine").SendMessage("PrimiRezultat",rez);
 				
 		

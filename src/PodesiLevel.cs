@@ -21,14 +21,14 @@ public class PodesiLevel : MonoBehaviour
 
         // The message packs three digits: ones is the state, tens the type, hundreds the star
         // count. Example "312" gives state 2, type 1, 3 stars.
-        int hm = int.Parse(poruka);
-        int i2 = hm % 10;
-        hm = hm / 10;
-        int i1 = hm % 10;
-        hm = hm / 10;
-        int i3 = hm % 10;
+        int broj = int.Parse(poruka);
+        int stanje = broj % 10;
+        broj = broj / 10;
+        int tip = broj % 10;
+        broj = broj / 10;
+        int zvezdice = broj % 10;
 
-        PodesiNivo(i2, i1, i3);
+        PodesiNivo(stanje, tip, zvezdice);
     }
 
     public void PodesiNivo(int Stanje, int Tip, int Zvezdice)

@@ -54,10 +54,10 @@ public class SettingsMeni : MonoBehaviour
 
         // A stored language not found in ImenaLok falls back to index 0 for the label while
         // BrojJezik keeps its old value.
-        string ksda = PlayerPrefs.GetString("jezik");
+        string sacuvanJezik = PlayerPrefs.GetString("jezik");
         for (int i = 0; i < 26; i++)
         {
-            if (ImenaLok[i] == ksda)
+            if (ImenaLok[i] == sacuvanJezik)
             {
                 IkoniceJezici[i].SetActive(true);
                 pom = i;

@@ -151,31 +151,31 @@ public class UporedjivanjeMnozenje : MonoBehaviour {
 	/// Order sent: the equal pair, the two near misses, then the shown product last.
 	/// </summary>
 	public void PosaljiRezultat(){
-		string tacan1,tacan2, tacan3;
-		string fake = ""+Cinilac1+" x "+Cinilac2;
+		string tacan2,netacan1, netacan2;
+		string tacan1 = ""+Cinilac1+" x "+Cinilac2;
 		
 		if(RandomJe()){
-			tacan2 = ""+ fake1 +" x "+ fake2;
+			netacan1 = ""+ fake1 +" x "+ fake2;
 		}
 		else{
-			tacan2 = ""+ fake2 +" x "+ fake1;
+			netacan1 = ""+ fake2 +" x "+ fake1;
 		}
 		
 		if(RandomJe()){
-			tacan3 = "" + fake3 + " x " + fake4;			
+			netacan2 = "" + fake3 + " x " + fake4;			
 		}
 		else{
-			tacan3 = "" + fake4 + " x " + fake3;
+			netacan2 = "" + fake4 + " x " + fake3;
 		}
 		
 		// When Cinilac3 equals Cinilac1, the factors are swapped so the equal pair is not shown in
 		// the same order as the shown product.
 		if(Cinilac3 != Cinilac1)
-			tacan1 = ""+ Cinilac3 +" x "+ Cinilac4;
+			tacan2 = ""+ Cinilac3 +" x "+ Cinilac4;
 		else
-			tacan1 = ""+ Cinilac4 +" x "+ Cinilac3;
+			tacan2 = ""+ Cinilac4 +" x "+ Cinilac3;
 
-		string[] rezultati = {tacan1, tacan2, tacan3, fake};
+		string[] rezultati = {tacan2, netacan1, netacan2, tacan1};
 		
 		
 		GameObject.Find("GeneratorJednacine").SendMessage("PrimiRezultat",rezultati);

@@ -136,8 +136,8 @@ public class XMLParser : MonoBehaviour
 
             // File name is the stored key plus "Interfejs", for example "EngleskiInterfejs" under
             // Lokalizacija/Interfejs.
-            string ksdk = jezik + "Interfejs";
-            aset = (TextAsset)Resources.Load("Lokalizacija/Interfejs/" + ksdk);
+            string Dokument = jezik + "Interfejs";
+            aset = (TextAsset)Resources.Load("Lokalizacija/Interfejs/" + Dokument);
 
             XmlDocument xmldoc = new XmlDocument();
             // No resolver is set, so external entities and DTDs in the file are not fetched.
