@@ -28,14 +28,14 @@ public class InverznoDeljenje : MonoBehaviour {
 	
 	public void GenerishiDeljenje()
 	{
-		if (GeneratorJednacine.TezinaDeljenje == 0) {
+		if (GeneratorJednacine.TezinaDeljenje == Tezina.Ucenik) {
 			DeljenjeNivo1();
 			
-		}else if (GeneratorJednacine.TezinaDeljenje == 1) {
+		}else if (GeneratorJednacine.TezinaDeljenje == Tezina.Srednji) {
 			DeljenjeNivo2();
 			
 					
-		}else if (GeneratorJednacine.TezinaDeljenje == 2) {
+		}else if (GeneratorJednacine.TezinaDeljenje == Tezina.Gimnazijalac) {
 			DeljenjeNivo3();
 
 			

@@ -25,14 +25,14 @@ public class NepoznatoMnozenje : MonoBehaviour {
 	
 	public void GenerishiMnozenje()
 	{
-		if (GeneratorJednacine.TezinaMnozenje == 0) {
+		if (GeneratorJednacine.TezinaMnozenje == Tezina.Ucenik) {
 			MnozenjeNivo1();
 			
-		}else if (GeneratorJednacine.TezinaMnozenje == 1) {
+		}else if (GeneratorJednacine.TezinaMnozenje == Tezina.Srednji) {
 			MnozenjeNivo2();
 			
 					
-		}else if (GeneratorJednacine.TezinaMnozenje == 2) {
+		}else if (GeneratorJednacine.TezinaMnozenje == Tezina.Gimnazijalac) {
 			MnozenjeNivo3();
 
 			

@@ -30,15 +30,15 @@ public class ObicnoSabOdu : MonoBehaviour
 		{
 			TezinaSabirihOduzetih = GeneratorJednacine.TezinaOduzimanje;
 		}
-		if(TezinaSabirihOduzetih == 0)
+		if(TezinaSabirihOduzetih == Tezina.Ucenik)
 		{
 			SabiranjeNivo1();
 		}
-		else if(TezinaSabirihOduzetih == 1)
+		else if(TezinaSabirihOduzetih == Tezina.Srednji)
 		{
 			SabiranjeNivo2();
 		}
-		else if(TezinaSabirihOduzetih == 2)
+		else if(TezinaSabirihOduzetih == Tezina.Gimnazijalac)
 		{
 			SabiranjeNivo3();
 		}

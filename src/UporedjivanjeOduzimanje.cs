@@ -58,13 +58,13 @@ public class UporedjivanjeOduzimanje : MonoBehaviour {
 	public void GenerishiOduzimanje(){
 
 
-		if(GeneratorJednacine.TezinaOduzimanje == 0){
+		if(GeneratorJednacine.TezinaOduzimanje == Tezina.Ucenik){
 			OduzimanjeNivo1();
 		}
-		else if(GeneratorJednacine.TezinaOduzimanje == 1){
+		else if(GeneratorJednacine.TezinaOduzimanje == Tezina.Srednji){
 			OduzimanjeNivo2();	
 		}
-		else if(GeneratorJednacine.TezinaOduzimanje == 2){
+		else if(GeneratorJednacine.TezinaOduzimanje == Tezina.Gimnazijalac){
 			OduzimanjeNivo3();
 		}
 		else

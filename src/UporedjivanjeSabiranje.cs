@@ -27,13 +27,13 @@ public class UporedjivanjeSabiranje : MonoBehaviour {
 	public void GenerishiSabiranje(){
 
 
-		if(GeneratorJednacine.TezinaSabiranje == 0){
+		if(GeneratorJednacine.TezinaSabiranje == Tezina.Ucenik){
 			SabiranjeNivo1();
 		}
-		else if(GeneratorJednacine.TezinaSabiranje == 1){
+		else if(GeneratorJednacine.TezinaSabiranje == Tezina.Srednji){
 			SabiranjeNivo2();
 		}
-		else if(GeneratorJednacine.TezinaSabiranje == 2){
+		else if(GeneratorJednacine.TezinaSabiranje == Tezina.Gimnazijalac){
 			SabiranjeNivo3();
 		}
 		else
