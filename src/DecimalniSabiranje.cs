@@ -71,8 +71,8 @@ public void GenerishiDecimalniSabiranje()
 		// This is the sum of the fractional parts. A value of 1 or more means the tenths carry
 		// into the whole part, as in 2.5 + 3.7 where 0.5 + 0.7 = 1.2.
 		float Razlomak=(PrviSabirak-(int)PrviSabirak)+(DrugiSabirak-(int)DrugiSabirak);
-		// With no carry the wrong answer adds a spurious 1. With a carry, line 81 drops it, which
-		// mimics forgetting or inventing the carry.
+		// With no carry the wrong answer adds a spurious 1. With a carry, the else branch drops
+		// it, which mimics forgetting or inventing the carry.
 		if(Razlomak<1)
 		{
 			Lazni1=Rezultat+1f;

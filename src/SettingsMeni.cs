@@ -11,10 +11,6 @@ public class SettingsMeni : MonoBehaviour
     public GameObject KontrolaMenija;
     string rez = string.Empty;
 
-    /// <summary>
-    /// Imena holds the on-screen names and ImenaLok the keys stored in prefs and used to pick
-    /// localisation files; both are ordered by the same index and must stay 26 long.
-    /// </summary>
     public static int Jezik;
 
     public GameObject[] IkoniceJezici;
@@ -22,6 +18,10 @@ public class SettingsMeni : MonoBehaviour
     public TextMesh ImeJezika2;
 
     int BrojJezik;
+    /// <summary>
+    /// Imena holds the on-screen names and ImenaLok the keys stored in prefs and used to pick
+    /// localisation files; both are ordered by the same index and must stay 26 long.
+    /// </summary>
     string[] Imena = new string[] { "English", "Français", "Español", "Pусский", "Deutsch", "Português", "العربية", "Nederlands", "Srpski", "Hrvatski", "Melayu", "Türk", "Italiano", "Indonesia", "Việt", "Eλληνικά", "Danske", "Български", "Čeština", "Suomi", "한국어", "Norsk", "Română", "Svenska", "Polski", "ภาษาไทย" };
     string[] ImenaLok = new string[] { "Engleski", "Francuski", "Spanski", "Ruski", "Nemacki", "Portugalski", "Arapski", "Holandski", "Srpski", "Hrvatski", "Malezijski", "Turski", "Italijanski", "Indonezanski", "Vijetnamski", "Grcki", "Danski", "Bugarski", "Ceski", "Finski", "Korejski", "Norveski", "Rumunski", "Svedski", "Poljski", "Tajlandski" };
 
